@@ -1,4 +1,3 @@
-using AutoMapper;
 using BLL.Workflow._IAppServices.AdministrativeRequests;
 using BLL.Workflow.AppServices.AdministrativeRequests;
 using DAL.Workflow.ApplicationContext;
