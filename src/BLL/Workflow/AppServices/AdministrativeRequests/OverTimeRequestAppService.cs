@@ -24,11 +24,9 @@ namespace BLL.Workflow.AppServices.AdministrativeRequests
         /// </summary>
         public async Task<PagingResult<OverTimeRequestGridDto>> GetAllWithPaging(PagingRequest request)
         {
-            PagingResult<OverTimeRequestGridDto> result;
             // Awaited here rather than returned directly, so any exception from the query surfaces
             // inside this method.
-            result = await GetAllReqWithPaging(request);
-            return result;
+            return await GetAllReqWithPaging(request);
         }
     }
 }
